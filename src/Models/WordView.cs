@@ -1,0 +1,14 @@
+namespace FSLBuddyApp.Models
+{
+    /// <summary>
+    /// Saved word row; VideoId also names its local video file.
+    /// </summary>
+    public class WordView
+    {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public int VideoId { get; set; }
+    }
+}

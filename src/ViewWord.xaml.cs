@@ -1,0 +1,112 @@
+using InTheHand.Forms;
+using System;
+using System.IO;
+using FSLBuddyApp.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace FSLBuddyApp
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ViewWord : ContentPage
+    {
+        WordView word;
+        bool isLocal = false;
+
+        bool isLoading;
+
+        public bool IsLoading
+        {
+            get
+            {
+                return isLoading;
+            }
+
+            set
+            {
+                isLoading = value;
+                loading.IsVisible = value;
+                loading.IsRunning = value;
+            }
+        }
+
+        public ViewWord(WordView word)
+        {
+            InitializeComponent();
+            this.word = word;
+            LoadVideo();
+        }
+
+        async void LoadVideo()
+        {
+
+            string path = string.Format("{0}/VideoStore/{1}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), word.LocalPath);
+            FileInfo file = new FileInfo(path);
+            Word.Text = word.Value;
+            if (file.Exists)
+            {
+                Media.Source = MediaSource.FromFile(path);
+                // Marks the word as saved, so SaveOffline_Tapped does nothing and the save icon
+                // shows disabled.
+                isLocal = true;
+                SaveOffline.Source = "saveoffline_disabled.png";
+                Media.Play();
+            }
+            else
+            {
+                IsLoading = true;
+                string str = word.RemotePath;
+                // RemotePath may be a full URL or a bare name; a bare "x.mp4" becomes
+                // "{BaseUrl}/media/x.mp4".
+                if (!str.Contains(App.BaseUrl))
+                {
+                    str = $"{App.BaseUrl}/media/{str}";
+                }
+                Media.Source = MediaSource.FromUri(str);
+                Media.Play();
+                // The spinner stays up for a fixed three seconds whatever the buffering state;
+                // Play is called again afterwards so a stream not ready on the first call still
+                // starts.
+                await System.Threading.Tasks.Task.Delay(TimeSpan.FromSeconds(3));
+                IsLoading = false;
+                Media.Play();
+            }
+        }
+
+        void MainPage_Appearing(object sender, EventArgs e)
+        {
+            if (Media.CurrentState != MediaElementState.Playing)
+            {
+                Media.Play();
+            }
+        }
+
+        void PlayPause_Tapped(object sender, EventArgs e)
+        {
+            // Taps in any other state, such as opening or buffering, are ignored and the icon is
+            // left unchanged.
+            if (Media.CurrentState == MediaElementState.Playing)
+            {
+                Media.Pause();
+                PlayPause.Source = "play.png";
+            }
+            else if (Media.CurrentState == MediaElementState.Paused)
+            {
+                Media.Play();
+                PlayPause.Source = "pause.png";
+            }
+        }
+
+        async void SaveOffline_Tapped(object sender, EventArgs e)
+        {
+            // Saves at most once per page.
+            if (!isLocal)
+            {
+                await App.Db.AddWordAsync(word);
+                isLocal = true;
+                SaveOffline.Source = "saveoffline_disabled.png";
+                await DisplayAlert("Video Saved Offline", "The video was successfully saved. You may access it offline later in Browse Saved Words.", "OK");
+            }
+        }
+    }
+}
