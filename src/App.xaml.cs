@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -7,12 +8,18 @@ namespace FSLBuddyApp
     {
         static FSLBuddyApp.Helpers.FSLBuddyDb db;
 
+        /// <summary>
+        /// The sign-video web service's address, without a trailing slash; FSLBUDDY_BASE_URL
+        /// points the app at another server.
+        /// </summary>
+        public static string BaseUrl = Environment.GetEnvironmentVariable("FSLBUDDY_BASE_URL") ?? "https://ws.signvideos.example/api";
+
         public App()
         {
             InitializeComponent();
 
-            // Wrapping MainPage in a NavigationPage gives later pages a stack to push onto.
-            MainPage = new NavigationPage(new MainPage())
+            // Wrapping MainMenu in a NavigationPage gives later pages a stack to push onto.
+            MainPage = new NavigationPage(new MainMenu())
             {
                 BarTextColor = Color.White
             };

@@ -6,7 +6,6 @@ using RestSharp;
 using System.ComponentModel;
 
 using FSLBuddyApp;
-using FSLBuddyApp.Classes;
 
 using CarouselView.FormsPlugin.Abstractions;
 

@@ -40,9 +40,9 @@ namespace FSLBuddyApp
         async void LoadVideo()
         {
 
-            string path = string.Format("{0}/VideoStore/{1}", Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), word.LocalPath);
+            string path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), word.VideoId + ".mp4");
             FileInfo file = new FileInfo(path);
-            Word.Text = word.Value;
+            Word.Text = word.Name;
             if (file.Exists)
             {
                 Media.Source = MediaSource.FromFile(path);
@@ -55,14 +55,8 @@ namespace FSLBuddyApp
             else
             {
                 IsLoading = true;
-                string str = word.RemotePath;
-                // RemotePath may be a full URL or a bare name; a bare "x.mp4" becomes
-                // "{BaseUrl}/media/x.mp4".
-                if (!str.Contains(App.BaseUrl))
-                {
-                    str = $"{App.BaseUrl}/media/{str}";
-                }
-                Media.Source = MediaSource.FromUri(str);
+                // Streamed from the address AddWordAsync downloads the saved file from.
+                Media.Source = MediaSource.FromUri($"{App.BaseUrl}/videos/{word.VideoId}");
                 Media.Play();
                 // The spinner stays up for a fixed three seconds whatever the buffering state;
                 // Play is called again afterwards so a stream not ready on the first call still

@@ -36,7 +36,7 @@ namespace FSLBuddyApp.Helpers
 
             WebClient client = new WebClient();
             // The file is named from VideoId, so two words sharing a VideoId share one file.
-            client.DownloadFileAsync(new Uri("https://ws.signvideos.example/api/videos/" + word.VideoId), System.IO.Path.Combine(dbpath, word.VideoId + ".mp4"));
+            client.DownloadFileAsync(new Uri(App.BaseUrl + "/videos/" + word.VideoId), System.IO.Path.Combine(dbpath, word.VideoId + ".mp4"));
 
             return db.InsertOrReplaceAsync(word);
         }

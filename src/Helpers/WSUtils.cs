@@ -8,11 +8,11 @@ namespace FSLBuddyApp.Helpers
     public static class WSUtils
     {
         /// <summary>
-        /// Relative resource paths are resolved against the fixed base address.
+        /// Relative resource paths are resolved against App.BaseUrl.
         /// </summary>
         public static async Task<IRestResponse<T>> CallWebService<T>(String resource)
         {
-            var client = new RestClient("https://ws.signvideos.example/api/");
+            var client = new RestClient(App.BaseUrl);
 
             var request = new RestRequest(resource);
 

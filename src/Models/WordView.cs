@@ -1,3 +1,5 @@
+using SQLite;
+
 namespace FSLBuddyApp.Models
 {
     /// <summary>
@@ -5,6 +7,7 @@ namespace FSLBuddyApp.Models
     /// </summary>
     public class WordView
     {
+        [PrimaryKey]
         public int Id { get; set; }
 
         public string Name { get; set; }
