@@ -133,17 +133,16 @@ namespace Xamarin.Forms.Platform.Android
         /// </summary>
         protected void LoadApplication(Application application)
         {
-            Application.Current = application;
-            foreach (var element in application.Descendants())
+            void MarkShown(Element element)
             {
                 if (element is VisualElement visual)
                     visual.IsPlatformEnabled = true;
             }
-            application.DescendantAdded += (sender, e) =>
-            {
-                if (e.Element is VisualElement visual)
-                    visual.IsPlatformEnabled = true;
-            };
+
+            Application.Current = application;
+            foreach (var element in application.Descendants())
+                MarkShown(element);
+            application.DescendantAdded += (sender, e) => MarkShown(e.Element);
         }
     }
 
