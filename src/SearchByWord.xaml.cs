@@ -41,21 +41,23 @@ namespace FSLBuddyApp
         }
 
         /// <summary>
-        /// Every keystroke starts its own delayed search, and none is cancelled, so results from an
-        /// older query can land after a newer one.
+        /// Every keystroke starts its own delayed search for the text it typed; its results are shown
+        /// only if that text is still in the box.
         /// </summary>
         private async void SearchBar_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (searchBar.Text.Length > 0)
+            var text = searchBar.Text;
+            if (text.Length > 0)
             {
                 // Wait two seconds from user input before making web request
                 await Task.Delay(2000);
                 try
                 {
                     IsLoading = true;
-                    // The raw search text is appended to the query string as typed.
-                    var response = await WSUtils.CallWebService<List<WordView>>("words/search?q=" + this.searchBar.Text);
-                    wordList.ItemsSource = response.Data;
+                    // The search text is escaped, so characters such as & and # stay part of it.
+                    var response = await WSUtils.CallWebService<List<WordView>>("words/search?q=" + Uri.EscapeDataString(text));
+                    if (text == this.searchBar.Text)
+                        wordList.ItemsSource = response.Data;
                     IsLoading = false;
                 }
                 catch (InvalidOperationException ex)
@@ -65,8 +67,7 @@ namespace FSLBuddyApp
                 }
             } else
             {
-                // An empty box clears the list at once, but a search already waiting out its delay
-                // still fills it afterwards.
+                // An empty box clears the list at once.
                 wordList.ItemsSource = null;
             }
         }

@@ -96,7 +96,15 @@ namespace FSLBuddyApp
             // Saves at most once per page.
             if (!isLocal)
             {
-                await App.Db.AddWordAsync(word);
+                try
+                {
+                    await App.Db.AddWordAsync(word);
+                }
+                catch (System.Net.WebException ex)
+                {
+                    await Helpers.PageUtils.ShowError(this, ex, "An error occurred while connecting to the server. Please try again later.");
+                    return;
+                }
                 isLocal = true;
                 SaveOffline.Source = "saveoffline_disabled.png";
                 await DisplayAlert("Video Saved Offline", "The video was successfully saved. You may access it offline later in Browse Saved Words.", "OK");

@@ -27,18 +27,29 @@ namespace FSLBuddyApp.Helpers
         }
 
         /// <summary>
-        /// The download is started but not awaited, so the row can be saved before its video file
-        /// exists.
+        /// The row is saved once its video file is downloaded; a failed download leaves no file
+        /// and no row, and its WebException reaches the caller.
         /// </summary>
-        public Task<int> AddWordAsync(WordView word)
+        public async Task<int> AddWordAsync(WordView word)
         {
             var dbpath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            var path = System.IO.Path.Combine(dbpath, word.VideoId + ".mp4");
 
-            WebClient client = new WebClient();
-            // The file is named from VideoId, so two words sharing a VideoId share one file.
-            client.DownloadFileAsync(new Uri(App.BaseUrl + "/videos/" + word.VideoId), System.IO.Path.Combine(dbpath, word.VideoId + ".mp4"));
+            using (WebClient client = new WebClient())
+            {
+                try
+                {
+                    // The file is named from VideoId, so two words sharing a VideoId share one file.
+                    await client.DownloadFileTaskAsync(new Uri(App.BaseUrl + "/videos/" + word.VideoId), path);
+                }
+                catch (WebException)
+                {
+                    System.IO.File.Delete(path);
+                    throw;
+                }
+            }
 
-            return db.InsertOrReplaceAsync(word);
+            return await db.InsertOrReplaceAsync(word);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using AndroidDevice;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
@@ -33,13 +32,6 @@ namespace FSLBuddyApp.Tests
         public string BaseUrl { get; }
 
         public string VideoFile(int videoId) => Path.Combine(DataFolder, videoId + ".mp4");
-
-        /// <summary>Waits for a download that AddWordAsync starts and does not await.</summary>
-        public void WaitForVideo(int videoId)
-        {
-            for (var i = 0; i < 100 && !(File.Exists(VideoFile(videoId)) && new FileInfo(VideoFile(videoId)).Length > 0); i++)
-                Thread.Sleep(100);
-        }
 
         public void Dispose()
         {

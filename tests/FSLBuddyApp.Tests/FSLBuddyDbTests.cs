@@ -22,13 +22,11 @@ namespace FSLBuddyApp.Tests
             var word = new WordView { Id = 41, Name = "Hello", VideoId = 101 };
 
             await db.AddWordAsync(word);
-            app.WaitForVideo(101);
             Assert.Equal("Hello", (await db.GetWordAsync(41)).Name);
             Assert.True(File.Exists(app.VideoFile(101)));
 
             // Saving the same word again replaces its row.
             await db.AddWordAsync(new WordView { Id = 41, Name = "Hello again", VideoId = 102 });
-            app.WaitForVideo(102);
             Assert.Single(await db.GetWordsAsync(), w => w.Id == 41);
             Assert.Equal("Hello again", (await db.GetWordAsync(41)).Name);
 

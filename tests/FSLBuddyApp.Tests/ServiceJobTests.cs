@@ -64,7 +64,6 @@ namespace FSLBuddyApp.Tests
             TapThrough("saveoffline.png");
             Assert.Contains("image: saveoffline_disabled.png", phone.WaitFor("image: saveoffline_disabled.png"));
             Assert.Contains("alert: Video Saved Offline", output.ToString());
-            app.WaitForVideo(103);
             Assert.Equal(File.ReadAllBytes(Path.Combine(System.AppContext.BaseDirectory, "videos", "103.mp4")), File.ReadAllBytes(app.VideoFile(103)));
             Assert.Equal("Thank You", (await App.Db.GetWordAsync(3)).Name);
 
@@ -76,7 +75,6 @@ namespace FSLBuddyApp.Tests
         public async Task SavedWordsListTheSavedWordsAndPlayTheSavedFile()
         {
             await App.Db.AddWordAsync(new WordView { Id = 5, Name = "Father", VideoId = 105 });
-            app.WaitForVideo(105);
 
             var word = TapThrough("Saved Words", "Father");
             Assert.Contains($"video: {app.VideoFile(105)} (Playing)", word);
@@ -92,12 +90,20 @@ namespace FSLBuddyApp.Tests
         }
 
         [Fact]
-        public void UnreachableServiceAlertsAnErrorAndClosesThePage()
+        public async Task UnreachableServiceAlertsAnErrorAndClosesThePage()
         {
+            TapThrough("Category", "Greetings", "Thank You");
             App.BaseUrl = "http://127.0.0.1:9/api";
-            TapThrough("Category");
-            Assert.StartsWith("page: Home", phone.WaitFor("page: Home"));
+            // Saving offline saves nothing when the video can't be downloaded.
+            TapThrough("saveoffline.png");
+            Assert.StartsWith("page: BrowseByCategory (Greetings)", phone.WaitFor("page: BrowseByCategory"));
             Assert.Contains("alert: Error: An error occurred while connecting to the server.", output.ToString());
+            Assert.Null(await App.Db.GetWordAsync(3));
+            Assert.False(File.Exists(app.VideoFile(103)));
+
+            TapThrough("back.png", "back.png", "Category");
+            Assert.StartsWith("page: Home", phone.WaitFor("page: Home"));
+            Assert.Equal(2, output.ToString().Split("alert: Error:").Length - 1);
         }
     }
 }
