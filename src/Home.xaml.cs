@@ -1,24 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
-using Xamarin.Forms;
-using SQLite;
-using RestSharp;
 using System.ComponentModel;
-
-using FSLBuddyApp;
-
-using CarouselView.FormsPlugin.Abstractions;
-
-using Xamarin.Forms.Xaml;
-
-using System;
-using System.Collections.ObjectModel;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 using FFImageLoading.Forms;
-using System.ComponentModel;
-using CarouselView.FormsPlugin.Abstractions;
-using Xamarin.Forms.Xaml;
 
 namespace FSLBuddyApp
 {
