@@ -23,8 +23,8 @@ namespace FSLBuddyApp
             set
             {
                 isLoading = value;
-                loading.IsVisible = value as bool? ?? false;
-                loading.IsRunning = value as bool? ?? false;
+                loading.IsVisible = value;
+                loading.IsRunning = value;
             }
         }
 		public SearchByWord()
