@@ -105,14 +105,14 @@ namespace FSLBuddyApp
             // week's words, so each item is a WordView.
             if (selectedWeek == null)
             {
-                WeekView selectedWeek = (WeekView)e.SelectedItem;
+                WeekView week = (WeekView)e.SelectedItem;
 
                 // Negative ids mark the built-in weeks, which open their own pages instead of
                 // querying the service. They are matched by name, so these names must equal those
                 // inserted in PopulateItems.
-                if (selectedWeek.Id < 0)
+                if (week.Id < 0)
                 {
-                    switch (selectedWeek.Name)
+                    switch (week.Name)
                     {
                         case "Week 01":
                             await Navigation.PushAsync(new Week01());
@@ -125,7 +125,7 @@ namespace FSLBuddyApp
                 }
                 else
                 {
-                    await Navigation.PushAsync(new BrowseByWeek((WeekView)e.SelectedItem));
+                    await Navigation.PushAsync(new BrowseByWeek(week));
                 }
             }
             else
