@@ -67,7 +67,7 @@ namespace FSLBuddyApp
             }
         }
 
-        void MainPage_Appearing(object sender, EventArgs e)
+        void ViewWord_Appearing(object sender, EventArgs e)
         {
             if (Media.CurrentState != MediaElementState.Playing)
             {
