@@ -1,14 +1,11 @@
 namespace FSLBuddyApp {
     
     
-    /// <summary>
-    /// WhatIsFSL
-    /// </summary>
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class WhatIsFSL : global::Xamarin.Forms.ContentPage {
         
         /// <summary>
-        /// WhatIsFSL
+        /// Builds the What is FSL page from its XAML; it has no logic of its own.
         /// </summary>
         public WhatIsFSL() {
             this.InitializeComponent();
